@@ -22,6 +22,8 @@ namespace CursorClient
 
 		//Menu Bits
 		private System.Windows.Forms.ContextMenu oContextMenu;
+		private System.Windows.Forms.MenuItem oMenuSettings;
+		private System.Windows.Forms.MenuItem oMenuQuit;
 
 		/// <summary>
 		/// Required designer variable.
@@ -87,6 +89,8 @@ namespace CursorClient
 			this.oTimerMove = new System.Windows.Forms.Timer(this.components);
 			this.oPicture = new System.Windows.Forms.PictureBox();
 			this.oContextMenu = new System.Windows.Forms.ContextMenu();
+			this.oMenuSettings = new System.Windows.Forms.MenuItem();
+			this.oMenuQuit = new System.Windows.Forms.MenuItem();
 			this.oTimerLoad = new System.Windows.Forms.Timer(this.components);
 			this.oTimerReload = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
@@ -108,6 +112,24 @@ namespace CursorClient
 			this.oPicture.TabStop = false;
 			this.oPicture.MouseHover += new System.EventHandler(this.oPicture_MouseHover);
 			this.oPicture.MouseLeave += new System.EventHandler(this.oPicture_MouseLeave);
+			// 
+			// oContextMenu
+			// 
+			this.oContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																						 this.oMenuSettings,
+																						 this.oMenuQuit});
+			// 
+			// oMenuSettings
+			// 
+			this.oMenuSettings.Index = 0;
+			this.oMenuSettings.Text = "Settings";
+			this.oMenuSettings.Click += new System.EventHandler(this.oMenuSettings_Click);
+			// 
+			// oMenuQuit
+			// 
+			this.oMenuQuit.Index = 1;
+			this.oMenuQuit.Text = "Quit";
+			this.oMenuQuit.Click += new System.EventHandler(this.oMenuQuit_Click);
 			// 
 			// oTimerLoad
 			// 
