@@ -54,9 +54,10 @@ namespace CursorClient
             try
             {
                 // The side file is opened before the original so all output goes to a copy; the
-                // original is replaced only after both streams are closed.
+                // original is replaced only after both streams are closed. A missing original is
+                // created empty, so the section and key are still added below.
                 sw = new StreamWriter(filename + ".new");
-                sr = new StreamReader(filename);
+                sr = new StreamReader(new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Read));
                 string s;
                 while ((s = sr.ReadLine()) != null)
                 {
