@@ -97,13 +97,14 @@ namespace CursorClient
                     written = true;
                 }
             }
-            catch { }
+            // A failed read or write leaves the side file incomplete, so the original is kept.
+            catch { written = false; }
             finally
             {
                 if (sr != null) sr.Close();
                 if (sw != null) sw.Close();
             }
-            if (File.Exists(filename + ".new"))
+            if (written && File.Exists(filename + ".new"))
             {
                 File.Delete(filename);
                 File.Move(filename + ".new", filename);

@@ -41,5 +41,14 @@ namespace CursorClient.Tests
 			Assert.Equal("100",IniFile.ReadString(path,"main","Opacity","d"));
 			Assert.Equal("20",IniFile.ReadString(path,"main","Bump","d"));
 		}
+
+		[Fact]
+		public void WriteKeepsTheFileWhenItCannotBeRead()
+		{
+			string path=Ini("[main]\nOpacity=9\n");
+			using(new FileStream(path,FileMode.Open,FileAccess.Read,FileShare.None))
+				IniFile.WriteString(path,"main","Bump","20");
+			Assert.Equal("[main]\nOpacity=9\n",File.ReadAllText(path));
+		}
 	}
 }
