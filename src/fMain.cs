@@ -211,7 +211,7 @@ namespace CursorClient
 			Xoffset = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "Xoffset", "10" ) );
 			Yoffset = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "Yoffset", "10" ) );
 
-			ReloadTime = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "ReloadTime", "500" ) );
+			ReloadTime = Convert.ToInt32 ( IniFile.ReadString ( "settings.ini", "main", "ReloadTime", "500" ) );
 			DisplayTime = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "DisplayTime", "10" ) );
 			OpacityValue = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "Opacity", "200" ) );
 			Bump = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "Bump", "500" ) );
@@ -221,7 +221,7 @@ namespace CursorClient
 			CursorDodge = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "CursorDodge", "0" ) );
 			Hiding = IniFile.ReadString ( "settings.ini", "main", "Hiding", "0" )=="1";
 
-			HideTime = Convert.ToInt16 ( IniFile.ReadString ( "settings.ini", "main", "HideTime", "3000" ) );
+			HideTime = Convert.ToInt32 ( IniFile.ReadString ( "settings.ini", "main", "HideTime", "3000" ) );
 
 			this.Opacity = OpacityValue / 255.0f;
 

@@ -679,7 +679,7 @@ namespace CursorClient
 		protected void SaveSettings()
 		{
 			fMain.OpacityValue=oOpacity.Value;
-			fMain.ReloadTime=System.Convert.ToInt16(oReloadTime.Value);
+			fMain.ReloadTime=System.Convert.ToInt32(oReloadTime.Value);
 			fMain.Smoothing=oSmoothing.Checked;
 			fMain.Bump=System.Convert.ToInt16(oBump.Value);
 			fMain.CursorDodge=oCursorDodge.SelectedIndex;
@@ -688,7 +688,7 @@ namespace CursorClient
 			fMain.Xoffset=System.Convert.ToInt16(oXoffset.Value);
 			fMain.Yoffset=System.Convert.ToInt16(oYoffset.Value);
 			fMain.Hiding=oHide.Checked;
-			fMain.HideTime=System.Convert.ToInt16(oHideTime.Value);
+			fMain.HideTime=System.Convert.ToInt32(oHideTime.Value);
 
 			IniFile.WriteString("settings.ini","main","Opacity",fMain.OpacityValue.ToString());
 			IniFile.WriteString("settings.ini","main","ReloadTime",fMain.ReloadTime.ToString());

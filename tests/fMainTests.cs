@@ -236,7 +236,11 @@ namespace CursorClient.Tests
 			Assert.Equal(open.FileName,Find<TextBox>(settings,"oFile").Text);
 			Find<NumericUpDown>(settings,"oXoffset").Value=33;
 			Find<TrackBar>(settings,"oOpacity").Value=51;
+			Find<NumericUpDown>(settings,"oReloadTime").Value=40000;
+			Find<NumericUpDown>(settings,"oHideTime").Value=50000;
 			Find<Button>(settings,"oApply").PerformClick();
+			Assert.Equal(40000,Field<System.Windows.Forms.Timer>(form,"oTimerLoad").Interval);
+			Assert.Equal(50000,fMain.HideTime);
 			Assert.Equal(0.2,form.Opacity,2);
 			Assert.Equal(new Size(50,40),form.Size);
 			Assert.Equal(33,fMain.Xoffset);
