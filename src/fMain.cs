@@ -179,8 +179,13 @@ namespace CursorClient
 			FileStream oFile = null;
 			try
 				{
-				oFile = new FileStream ( Samurizeoutput, FileMode.Open );
-				oPicture.Image = Image.FromStream ( oFile );
+				oFile = new FileStream ( Samurizeoutput, FileMode.Open, FileAccess.Read );
+				// An Image read from a stream needs that stream open while it lives, so a copy is
+				// shown; the picture it replaces is released.
+				Image oOld = oPicture.Image;
+				using ( Image oRead = Image.FromStream ( oFile ) )
+					oPicture.Image = new Bitmap ( oRead );
+				if ( oOld != null ) oOld.Dispose ();
 				}
 			catch { }
 			finally
@@ -193,8 +198,13 @@ namespace CursorClient
 			FileStream oFile = null;
 			try
 				{
-				oFile = new FileStream ( Samurizeoutput, FileMode.Open );
-				oPicture.Image = Image.FromStream ( oFile );
+				oFile = new FileStream ( Samurizeoutput, FileMode.Open, FileAccess.Read );
+				// An Image read from a stream needs that stream open while it lives, so a copy is
+				// shown; the picture it replaces is released.
+				Image oOld = oPicture.Image;
+				using ( Image oRead = Image.FromStream ( oFile ) )
+					oPicture.Image = new Bitmap ( oRead );
+				if ( oOld != null ) oOld.Dispose ();
 				this.Width = this.oPicture.Width = oPicture.Image.Width;
 				this.Height = this.oPicture.Height = oPicture.Image.Height;
 				}

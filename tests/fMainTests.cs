@@ -120,8 +120,10 @@ namespace CursorClient.Tests
 			Assert.Equal(33,fMain.Xoffset);
 			Assert.Equal(1000,Field<System.Windows.Forms.Timer>(form,"oTimerReload").Interval);
 			// The size is read again only a second later, so only the 50 ms picture reload shows this one.
+			// Another reader holding the picture open allows reading only.
 			Picture("pic.png",60,50,Color.Lime);
-			Pump(()=>false,300);
+			using(new FileStream("pic.png",FileMode.Open,FileAccess.Read,FileShare.Read))
+				Pump(()=>false,300);
 			Assert.Equal(Color.Lime.ToArgb(),Shown().ToArgb());
 		}
 
