@@ -288,7 +288,7 @@ namespace CursorClient
 				if ( !Smoothing )
 					Location = new Point ( Cursor.Position.X + Xoffset, Cursor.Position.Y + Yoffset );
 				else
-					Location = new Point ( Convert.ToInt32 ( ( ( Cursor.Position.X + Xoffset ) * ( 1000 - Bump ) + this.Left * Bump ) / 1000 ), Convert.ToInt32 ( ( ( Cursor.Position.Y + Yoffset ) * ( 1000 - Bump ) + this.Top * Bump ) / 1000 ) );
+					Location = new Point ( ( ( Cursor.Position.X + Xoffset ) * ( 1000 - Bump ) + this.Left * Bump ) / 1000, ( ( Cursor.Position.Y + Yoffset ) * ( 1000 - Bump ) + this.Top * Bump ) / 1000 );
 				}
 			if ( Hiding )
 				{
