@@ -348,8 +348,7 @@ namespace CursorClient
 					break;
 				case 'h' : MainHide (); break;
 				case 's' :
-					Form form = new fSettings ( this );
-					form.Show ();
+					new fSettings ( this ).Show ();
 					break;
 				}
 			}
@@ -372,8 +371,7 @@ namespace CursorClient
 			}
 		private void oMenuSettings_Click ( object sender, EventArgs e )
 			{
-			Form form = new fSettings ( this );
-			form.Show ();
+			new fSettings ( this ).Show ();
 			}
 		}
 	}
