@@ -174,18 +174,22 @@ namespace CursorClient
 			Application.Run ( new fMain () );
 			}
 		//Some simple Functions
+		//An Image read from a stream needs that stream open while it lives, so a copy is
+		//shown; the picture it replaces is released.
+		private void ShowPicture ( Stream oFile )
+			{
+			Image oOld = oPicture.Image;
+			using ( Image oRead = Image.FromStream ( oFile ) )
+				oPicture.Image = new Bitmap ( oRead );
+			if ( oOld != null ) oOld.Dispose ();
+			}
 		public void LoadPicture()
 			{
 			FileStream oFile = null;
 			try
 				{
 				oFile = new FileStream ( Samurizeoutput, FileMode.Open, FileAccess.Read );
-				// An Image read from a stream needs that stream open while it lives, so a copy is
-				// shown; the picture it replaces is released.
-				Image oOld = oPicture.Image;
-				using ( Image oRead = Image.FromStream ( oFile ) )
-					oPicture.Image = new Bitmap ( oRead );
-				if ( oOld != null ) oOld.Dispose ();
+				ShowPicture ( oFile );
 				}
 			catch { }
 			finally
@@ -199,12 +203,7 @@ namespace CursorClient
 			try
 				{
 				oFile = new FileStream ( Samurizeoutput, FileMode.Open, FileAccess.Read );
-				// An Image read from a stream needs that stream open while it lives, so a copy is
-				// shown; the picture it replaces is released.
-				Image oOld = oPicture.Image;
-				using ( Image oRead = Image.FromStream ( oFile ) )
-					oPicture.Image = new Bitmap ( oRead );
-				if ( oOld != null ) oOld.Dispose ();
+				ShowPicture ( oFile );
 				this.Width = this.oPicture.Width = oPicture.Image.Width;
 				this.Height = this.oPicture.Height = oPicture.Image.Height;
 				}
